@@ -159,7 +159,7 @@ public class GunSelection : MonoBehaviour {
 			_gunsAndPropsDescription.text=gunsAndPropsDescriptions[_current+1];
 			// The description text is set first and then advanced through the typewriter's string
 			// list.
-			_gunsAndPropsDescription.gameObject.GetComponent<TW_MultiStrings_Regular>().NextString ();
+			_gunsAndPropsDescription.gameObject.GetComponent<TW_MultiStrings_All>().NextString ();
 
 
 
@@ -245,7 +245,7 @@ public class GunSelection : MonoBehaviour {
 
 			_gunsAndPropsDescription.text=gunsAndPropsDescriptions[_current-1];
 			// Moving left jumps the typewriter to its last string with the index near the end.
-			_gunsAndPropsDescription.gameObject.GetComponent<TW_MultiStrings_Regular>().LastString();
+			_gunsAndPropsDescription.gameObject.GetComponent<TW_MultiStrings_All>().LastString();
 
 
 			_current -= 1;
