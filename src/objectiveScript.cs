@@ -109,9 +109,9 @@ public class objectiveScript : MonoBehaviour {
 	{
 		
 		
-		// i reaches letterCount-1 one letter before the last is added, so the OK button unlocks
-		// just before typing ends. With an empty message letterCount-1 is -1 and this never fires.
-		if (flag && i == letterCount-1) {
+		// i reaches letterCount once the last letter is added (at once for an empty message), so
+		// the OK button unlocks when typing ends.
+		if (flag && i == letterCount) {
 			typingSound.SetActive (false);
 			ok.interactable=true;
 			
@@ -130,9 +130,8 @@ public class objectiveScript : MonoBehaviour {
 			this.textComp.text += letter;
 			i++;
 			yield return 0;  
-			// Each letter waits one frame plus a fixed 0.05 seconds; the letterPause field does
-			// not affect this delay.
-			yield return new WaitForSeconds (0.05f);  
+			// Each letter waits one frame plus letterPause seconds.
+			yield return new WaitForSeconds (letterPause);  
 		}
 	}
 
