@@ -3,6 +3,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 
 namespace UnityEngine
@@ -173,7 +174,7 @@ namespace UnityEngine
 				frame++;
 				List<MonoBehaviour> live = new List<MonoBehaviour> ();
 				foreach (GameObject o in Objects.ToArray ()) {
-					if (o.activeInHierarchy) live.AddRange (o.components.FindAll (c => c is MonoBehaviour).ConvertAll (c => (MonoBehaviour)c));
+					if (o.activeInHierarchy) live.AddRange (o.components.OfType<MonoBehaviour> ());
 				}
 				foreach (MonoBehaviour b in live) {
 					if (!b.awoken) { b.awoken = true; Call (b, "Awake"); }
