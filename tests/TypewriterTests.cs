@@ -64,32 +64,31 @@ public class TypewriterTests {
 	}
 
 	[Fact]
-	public void StylesTypeTowardsTheText ()
+	public void PointersTypeTowardsTheText ()
 	{
 		TW_MultiStrings_All typewriter = Typewriter<TW_MultiStrings_All> ("abcd");
 		typewriter.pointer = 2;
 		List<string> shown = Typed (typewriter);
 		Assert.Equal (new[]{ "_   ", "a_  ", "ab_ ", "abc_", "abcd" }, shown.Distinct ());
 
-		typewriter = Typewriter<TW_MultiStrings_All> ("abcd");
-		typewriter.style = 1;
-		typewriter.Charstype = TW_MultiStrings_All.RandomCharsType.Digits;
-		shown = Typed (typewriter);
-		Assert.Matches ("^[0-9]   $", shown [0]);
-		Assert.Matches ("^ab[0-9] $", shown [4]);
-		Assert.Equal ("abcd", shown.Last ());
-
-		typewriter = Typewriter<TW_MultiStrings_All> ("abcd");
-		typewriter.style = 2;
-		typewriter.Charstype = TW_MultiStrings_All.RandomCharsType.UpperCase;
-		shown = Typed (typewriter);
-		Assert.Matches ("^[A-Z]{4}$", shown [0]);
-		Assert.Matches ("^ab[A-Z]{2}$", shown [4]);
-		Assert.Equal ("abcd", shown.Last ());
-
 		TW_MultiStrings_RandomPointer title = Typewriter<TW_MultiStrings_RandomPointer> ("abcd");
 		shown = Typed (title);
 		Assert.Matches ("^a[A-Z]  $", shown [2]);
+		Assert.Equal ("abcd", shown.Last ());
+	}
+
+	// Style 1 shows one character of the set at the cursor; style 2 random ones that settle.
+	[Theory]
+	[InlineData (1, TW_MultiStrings_All.RandomCharsType.Digits, "^[0-9]   $", "^ab[0-9] $")]
+	[InlineData (2, TW_MultiStrings_All.RandomCharsType.UpperCase, "^[A-Z]{4}$", "^ab[A-Z]{2}$")]
+	public void RandomStylesSettleIntoTheText (int style, TW_MultiStrings_All.RandomCharsType chars, string first, string third)
+	{
+		TW_MultiStrings_All typewriter = Typewriter<TW_MultiStrings_All> ("abcd");
+		typewriter.style = style;
+		typewriter.Charstype = chars;
+		List<string> shown = Typed (typewriter);
+		Assert.Matches (first, shown [0]);
+		Assert.Matches (third, shown [4]);
 		Assert.Equal ("abcd", shown.Last ());
 	}
 
