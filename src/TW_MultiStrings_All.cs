@@ -127,9 +127,10 @@ public class TW_MultiStrings_All : MonoBehaviour {
 
 	public void LastString () {
 		start = true;
-		ORIGINAL_TEXT = MultiStrings [MultiStrings.Length-1];
+		index_of_string = MultiStrings.Length-1;
+		ORIGINAL_TEXT = MultiStrings [index_of_string];
 		// Starts the last string with one character left, so it shows almost at once.
-		сharIndex = ORIGINAL_TEXT.Length-1;
+		сharIndex = Math.Max (0, ORIGINAL_TEXT.Length-1);
 
 	}
 
@@ -142,7 +143,7 @@ public class TW_MultiStrings_All : MonoBehaviour {
 		{
 			// Padding keeps the line at full width while typing. Example: text length 10 and
 			// pointer "_" give 9 spaces, and at index 3 the spaces from 3 on follow the pointer.
-			string emptyString = new string (' ', ORIGINAL.Length-POINTER.Length);
+			string emptyString = new string (' ', Math.Max (0, ORIGINAL.Length-POINTER.Length));
 
 			string TEXT = ORIGINAL.Substring (0, сharIndex);
 
@@ -194,7 +195,7 @@ public class TW_MultiStrings_All : MonoBehaviour {
 		start = false;
 		if(сharIndex != ORIGINAL.Length+1)
 		{
-			string emptyString = new string (' ', ORIGINAL.Length-1);
+			string emptyString = new string (' ', Math.Max (0, ORIGINAL.Length-1));
 
 			string TEXT = ORIGINAL.Substring (0, сharIndex)+RandomChar (ORIGINAL, сharIndex);
 

@@ -89,9 +89,10 @@ public class TW_MultiStrings_RandomPointer : MonoBehaviour {
 
 	public void LastString () {
 		start = true;
-		ORIGINAL_TEXT = MultiStrings [MultiStrings.Length-1];
+		index_of_string = MultiStrings.Length-1;
+		ORIGINAL_TEXT = MultiStrings [index_of_string];
 		// Puts the index one before the end so the last string appears almost at once.
-		сharIndex = ORIGINAL_TEXT.Length-1;
+		сharIndex = Math.Max (0, ORIGINAL_TEXT.Length-1);
 
 	}
 
@@ -114,7 +115,7 @@ public class TW_MultiStrings_RandomPointer : MonoBehaviour {
 		{
 			// Spaces pad the text to full length. Example: length 8 at index 2 adds 6 spaces after
 			// the random character.
-			string emptyString = new string (' ', ORIGINAL.Length-1);
+			string emptyString = new string (' ', Math.Max (0, ORIGINAL.Length-1));
 
 			string TEXT = ORIGINAL.Substring (0, сharIndex)+RandomChar (ORIGINAL, сharIndex);
 
