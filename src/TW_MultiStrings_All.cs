@@ -32,7 +32,7 @@ public class TW_MultiStrings_All : MonoBehaviour {
 	public string ORIGINAL_TEXT;
 	float time;
 
-	private int сharIndex, index_of_string;
+	private int charIndex, index_of_string;
 
 	private  bool start;
 
@@ -69,18 +69,18 @@ public class TW_MultiStrings_All : MonoBehaviour {
 
 	public void StartTypewriter () {
 		start = true;
-		сharIndex = 0;
+		charIndex = 0;
 		time = 0;
 	}
 
 	public void SkipTypewriter () {
 		// Leaves one character still to type, so the next step shows nearly the whole text.
-		сharIndex = ORIGINAL_TEXT.Length-1;
+		charIndex = ORIGINAL_TEXT.Length-1;
 	}
 
 	public void NextString () {
 		start = true;
-		сharIndex = 0;
+		charIndex = 0;
 		time = 0;
 		// Wraps around: after the last string the list starts again at 0.
 		if (index_of_string+1 < MultiStrings.Length) {
@@ -130,7 +130,7 @@ public class TW_MultiStrings_All : MonoBehaviour {
 		index_of_string = MultiStrings.Length-1;
 		ORIGINAL_TEXT = MultiStrings [index_of_string];
 		// Starts the last string with one character left, so it shows almost at once.
-		сharIndex = Math.Max (0, ORIGINAL_TEXT.Length-1);
+		charIndex = Math.Max (0, ORIGINAL_TEXT.Length-1);
 
 	}
 
@@ -139,17 +139,17 @@ public class TW_MultiStrings_All : MonoBehaviour {
 		start = false;
 		// Typing stops once the index goes past the length; every step before that reschedules
 		// itself through start.
-		if(сharIndex != ORIGINAL.Length+1)
+		if(charIndex != ORIGINAL.Length+1)
 		{
 			// Padding keeps the line at full width while typing. Example: text length 10 and
 			// pointer "_" give 9 spaces, and at index 3 the spaces from 3 on follow the pointer.
 			string emptyString = new string (' ', Math.Max (0, ORIGINAL.Length-POINTER.Length));
 
-			string TEXT = ORIGINAL.Substring (0, сharIndex);
+			string TEXT = ORIGINAL.Substring (0, charIndex);
 
-			if(сharIndex < ORIGINAL.Length)
+			if(charIndex < ORIGINAL.Length)
 			{
-				TEXT = TEXT + POINTER + emptyString.Substring (сharIndex);
+				TEXT = TEXT + POINTER + emptyString.Substring (charIndex);
 			}
 
 			gameObject.GetComponent<Text>().text = TEXT;
@@ -166,15 +166,15 @@ public class TW_MultiStrings_All : MonoBehaviour {
 	IEnumerator MakeTypewriterTextWithNewLine (String ORIGINAL,String POINTER,List<int> List)
 	{
 		start = false;
-		if(сharIndex != ORIGINAL.Length+1)
+		if(charIndex != ORIGINAL.Length+1)
 		{
 			string emptyString = new string (' ', ORIGINAL.Length-POINTER.Length);
 
-			string TEXT = ORIGINAL.Substring (0, сharIndex);
+			string TEXT = ORIGINAL.Substring (0, charIndex);
 
-			if(сharIndex < ORIGINAL.Length)
+			if(charIndex < ORIGINAL.Length)
 			{
-				TEXT = TEXT + POINTER + emptyString.Substring (сharIndex);
+				TEXT = TEXT + POINTER + emptyString.Substring (charIndex);
 			}
 
 			TEXT = InsertNewLine (TEXT, List);
@@ -193,15 +193,15 @@ public class TW_MultiStrings_All : MonoBehaviour {
 	IEnumerator MakeRandomTypewriterText (String ORIGINAL)
 	{
 		start = false;
-		if(сharIndex != ORIGINAL.Length+1)
+		if(charIndex != ORIGINAL.Length+1)
 		{
 			string emptyString = new string (' ', Math.Max (0, ORIGINAL.Length-1));
 
-			string TEXT = ORIGINAL.Substring (0, сharIndex)+RandomChar (ORIGINAL, сharIndex);
+			string TEXT = ORIGINAL.Substring (0, charIndex)+RandomChar (ORIGINAL, charIndex);
 
-			if(сharIndex < ORIGINAL.Length)
+			if(charIndex < ORIGINAL.Length)
 			{
-				TEXT += emptyString.Substring (сharIndex);
+				TEXT += emptyString.Substring (charIndex);
 			}
 
 			gameObject.GetComponent<Text>().text = TEXT;
@@ -216,15 +216,15 @@ public class TW_MultiStrings_All : MonoBehaviour {
 	IEnumerator MakeRandomTypewriterTextWithNewLine (String ORIGINAL,List<int> List)
 	{
 		start = false;
-		if(сharIndex != ORIGINAL.Length+1)
+		if(charIndex != ORIGINAL.Length+1)
 		{
 			string emptyString = new string (' ', ORIGINAL.Length-1);
 
-			string TEXT = ORIGINAL.Substring (0, сharIndex)+RandomChar (ORIGINAL, сharIndex);
+			string TEXT = ORIGINAL.Substring (0, charIndex)+RandomChar (ORIGINAL, charIndex);
 
-			if(сharIndex < ORIGINAL.Length)
+			if(charIndex < ORIGINAL.Length)
 			{
-				TEXT += emptyString.Substring (сharIndex);
+				TEXT += emptyString.Substring (charIndex);
 			}
 
 			TEXT = InsertNewLine (TEXT, List);
@@ -241,14 +241,14 @@ public class TW_MultiStrings_All : MonoBehaviour {
 	IEnumerator MakeRandomText (String ORIGINAL)
 	{
 		start = false;
-		if(сharIndex != ORIGINAL.Length+1)
+		if(charIndex != ORIGINAL.Length+1)
 		{
 			string chars = GetCharsType (Charstype);
 
 			var randomString = new string(Enumerable.Repeat (chars, ORIGINAL.Length)
 				.Select(s => s[random.Next(s.Length)]).ToArray());
 
-			gameObject.GetComponent<Text>().text = ORIGINAL.Substring(0, сharIndex)+randomString.Substring(сharIndex);
+			gameObject.GetComponent<Text>().text = ORIGINAL.Substring(0, charIndex)+randomString.Substring(charIndex);
 
 			time++;
 			yield return new WaitForSeconds (0.01f);
@@ -260,14 +260,14 @@ public class TW_MultiStrings_All : MonoBehaviour {
 	IEnumerator MakeRandomTextWithNewLine (String ORIGINAL,List<int> List)
 	{
 		start = false;
-		if(сharIndex != ORIGINAL.Length+1)
+		if(charIndex != ORIGINAL.Length+1)
 		{
 			string chars = GetCharsType (Charstype);
 
 			var randomString = new string(Enumerable.Repeat (chars, ORIGINAL.Length)
 				.Select(s => s[random.Next(s.Length)]).ToArray());
 
-			string TEXT = ORIGINAL.Substring(0, сharIndex)+randomString.Substring(сharIndex);
+			string TEXT = ORIGINAL.Substring(0, charIndex)+randomString.Substring(charIndex);
 
 			TEXT = InsertNewLine (TEXT, List);
 
@@ -308,7 +308,7 @@ public class TW_MultiStrings_All : MonoBehaviour {
 		{
 			// Puts back each line break at or after the cursor, using its position in the full
 			// string.
-			if (сharIndex - 1 < _List [i]) {
+			if (charIndex - 1 < _List [i]) {
 				_TEXT =	_TEXT.Insert (_List [i], "\n");
 			}
 		}
@@ -354,7 +354,7 @@ public class TW_MultiStrings_All : MonoBehaviour {
 		// advance.
 		if (time == timeOut) {
 			time = 0;
-			сharIndex++;
+			charIndex++;
 		}
 	}
 }

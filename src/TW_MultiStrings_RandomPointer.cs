@@ -28,7 +28,7 @@ public class TW_MultiStrings_RandomPointer : MonoBehaviour {
 	public string ORIGINAL_TEXT;
 	float time;
 
-	private int сharIndex, index_of_string;
+	private int charIndex, index_of_string;
 
 	private  bool start;
 
@@ -64,18 +64,18 @@ public class TW_MultiStrings_RandomPointer : MonoBehaviour {
 
 	public void StartTypewriter () {
 		start = true;
-		сharIndex = 0;
+		charIndex = 0;
 		time = 0;
 	}
 	
 
 	public void SkipTypewriter () {
-		сharIndex = ORIGINAL_TEXT.Length-1;
+		charIndex = ORIGINAL_TEXT.Length-1;
 	}
 
 	public void NextString () {
 		start = true;
-		сharIndex = 0;
+		charIndex = 0;
 		time = 0;
 		// Moves to the next string and wraps back to the first after the last.
 		if (index_of_string+1 < MultiStrings.Length) {
@@ -92,7 +92,7 @@ public class TW_MultiStrings_RandomPointer : MonoBehaviour {
 		index_of_string = MultiStrings.Length-1;
 		ORIGINAL_TEXT = MultiStrings [index_of_string];
 		// Puts the index one before the end so the last string appears almost at once.
-		сharIndex = Math.Max (0, ORIGINAL_TEXT.Length-1);
+		charIndex = Math.Max (0, ORIGINAL_TEXT.Length-1);
 
 	}
 
@@ -111,17 +111,17 @@ public class TW_MultiStrings_RandomPointer : MonoBehaviour {
 	IEnumerator MakeRandomTypewriterText (String ORIGINAL)
 	{
 		start = false;
-		if(сharIndex != ORIGINAL.Length+1)
+		if(charIndex != ORIGINAL.Length+1)
 		{
 			// Spaces pad the text to full length. Example: length 8 at index 2 adds 6 spaces after
 			// the random character.
 			string emptyString = new string (' ', Math.Max (0, ORIGINAL.Length-1));
 
-			string TEXT = ORIGINAL.Substring (0, сharIndex)+RandomChar (ORIGINAL, сharIndex);
+			string TEXT = ORIGINAL.Substring (0, charIndex)+RandomChar (ORIGINAL, charIndex);
 
-			if(сharIndex < ORIGINAL.Length)
+			if(charIndex < ORIGINAL.Length)
 			{
-				TEXT += emptyString.Substring (сharIndex);
+				TEXT += emptyString.Substring (charIndex);
 			}
 
 			gameObject.GetComponent<Text>().text = TEXT;
@@ -136,15 +136,15 @@ public class TW_MultiStrings_RandomPointer : MonoBehaviour {
 	IEnumerator MakeRandomTypewriterTextWithNewLine (String ORIGINAL,List<int> List)
 	{
 		start = false;
-		if(сharIndex != ORIGINAL.Length+1)
+		if(charIndex != ORIGINAL.Length+1)
 		{
 			string emptyString = new string (' ', ORIGINAL.Length-1);
 
-			string TEXT = ORIGINAL.Substring (0, сharIndex)+RandomChar (ORIGINAL, сharIndex);
+			string TEXT = ORIGINAL.Substring (0, charIndex)+RandomChar (ORIGINAL, charIndex);
 
-			if(сharIndex < ORIGINAL.Length)
+			if(charIndex < ORIGINAL.Length)
 			{
-				TEXT += emptyString.Substring (сharIndex);
+				TEXT += emptyString.Substring (charIndex);
 			}
 
 			TEXT = InsertNewLine (TEXT, List);
@@ -188,7 +188,7 @@ public class TW_MultiStrings_RandomPointer : MonoBehaviour {
 		for(int i = 0; i < _List.Count;i++)
 		{
 			// Line breaks still ahead of the cursor are put back at their original positions.
-			if (сharIndex - 1 < _List [i]) {
+			if (charIndex - 1 < _List [i]) {
 				_TEXT =	_TEXT.Insert (_List [i], "\n");
 			}
 		}
@@ -226,7 +226,7 @@ public class TW_MultiStrings_RandomPointer : MonoBehaviour {
 		// Needs timeOut of at least 1; time counts up from 0 and must match it exactly.
 		if (time == timeOut) {
 			time = 0;
-			сharIndex++;
+			charIndex++;
 		}
 	}
 }
