@@ -109,9 +109,9 @@ public class GunSelection : MonoBehaviour {
 
 
 
-		foreach(GameObject _cars in _guns)
+		foreach(GameObject _gun in _guns)
 		{
-			_cars.SetActive (false);   //Initially Deactivated.So
+			_gun.SetActive (false);   //Initially Deactivated.So
 		}
 
 		_guns [0].SetActive (true);     //Currently Activated
